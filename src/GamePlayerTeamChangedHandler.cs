@@ -1,5 +1,6 @@
 using System;
 using Quaver.Server.Common.Packets;
+using Quaver.Server.Common.Packets.Server;
 using Newtonsoft.Json.Linq;
 using Quaver.Server.Common.Objects.Multiplayer;
 

@@ -30,7 +30,6 @@ using RestSharp;
 using RestSharp.Extensions;
 using Steamworks;
 using WebSocketSharp;
-using osu_database_reader;
 
 namespace Quaver.Server.Client
 {
@@ -50,12 +49,12 @@ namespace Quaver.Server.Client
         /// <summary>
         ///     Wss address for the ingame server.
         /// </summary>
-        public static string SERVER_ENDPOINT { get; } = "wss://s2.rhythmgame.example";
+        public static string SERVER_ENDPOINT { get; set; } = "wss://s2.rhythmgame.example";
 
         /// <summary>
         ///     The web client that allows us to communicate to the webserver to perform activities.
         /// </summary>
-        public static string API_ENDPOINT { get; } = "https://api.rhythmgame.example";
+        public static string API_ENDPOINT { get; set; } = "https://api.rhythmgame.example";
 
         /// <summary>
         /// </summary>
@@ -65,7 +64,7 @@ namespace Quaver.Server.Client
         ///     The web client that allows us to communicate to the webserver to upload and download scores.
         ///     This could include online scoreboards etc.
         /// </summary>
-        public static string SCORES_ENDPOINT { get; } = "https://scores.rhythmgame.example";
+        public static string SCORES_ENDPOINT { get; set; } = "https://scores.rhythmgame.example";
 
         /// <summary>
         ///     The banner URL for a given mapset based on its ID.
@@ -1383,7 +1382,7 @@ namespace Quaver.Server.Client
 
                     replay_md5 = score.Replay.GetMd5(score.Replay.FramesToString(false)),
 
-                    game_id = score.Game != null && score.Game.TournamentMode ? score.Game.GameId : 0,
+                    game_id = score.Game != null && score.Game.TournamentMode ? (object) score.Game.GameId : 0,
 
                     executing_assembly = CryptoHelper.GetFileMd5(Assembly.GetExecutingAssembly().Location),
                     entry_assembly = CryptoHelper.GetFileMd5(Assembly.GetEntryAssembly()?.Location),

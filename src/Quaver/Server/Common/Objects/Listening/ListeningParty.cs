@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+
+namespace Quaver.Server.Common.Objects.Listening
+{
+    /// <summary>
+    ///     A group of users listening to the host's song together.
+    /// </summary>
+    public class ListeningParty
+    {
+        public int HostId { get; set; }
+
+        public List<int> ListenerIds { get; set; }
+
+        public string MapMd5 { get; set; }
+
+        public int MapId { get; set; }
+
+        public double SongTime { get; set; }
+
+        public bool IsPaused { get; set; }
+    }
+}
