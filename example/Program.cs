@@ -5,7 +5,7 @@ using Quaver.Server.Client;
 using Quaver.Server.Client.Events;
 using Quaver.Server.Client.Structures;
 
-namespace Quaver.Server.Example
+namespace Example
 {
     /// <summary>
     ///     Does the hosting program's part: logs in to the server at the given address (choosing a

@@ -32,8 +32,6 @@ namespace Quaver.API.Enums
     public enum ModIdentifier : long
     {
         None = 0,
-        NoFail = 1 << 0,
-        Autoplay = 1 << 1,
-        Mirror = 1 << 2
+        Mirror = 1 << 0
     }
 }

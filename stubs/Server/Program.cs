@@ -2,7 +2,7 @@
 using System;
 using System.Threading.Tasks;
 
-namespace Quaver.Server.StandIn
+namespace StandIn
 {
     public static class Program
     {

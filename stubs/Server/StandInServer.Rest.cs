@@ -12,7 +12,7 @@ using Newtonsoft.Json.Linq;
 using Quaver.Server.Common.Enums;
 using Quaver.Server.Common.Objects;
 
-namespace Quaver.Server.StandIn
+namespace StandIn
 {
     public partial class StandInServer
     {

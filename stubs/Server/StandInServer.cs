@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net.WebSockets;
+using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -12,6 +13,7 @@ using System.Threading.Tasks;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Http.Features;
 using Microsoft.Extensions.Hosting;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json.Linq;
@@ -21,7 +23,7 @@ using Quaver.Server.Common.Objects;
 using Quaver.Server.Common.Packets;
 using Quaver.Server.Common.Packets.Server;
 
-namespace Quaver.Server.StandIn
+namespace StandIn
 {
     public partial class StandInServer
     {
@@ -85,7 +87,6 @@ namespace Quaver.Server.StandIn
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
 
             App = builder.Build();
-            App.UseWebSockets();
             App.Map("/", HandleSocketAsync);
             MapRest(App);
 
@@ -154,14 +155,14 @@ namespace Quaver.Server.StandIn
 
         private async Task HandleSocketAsync(HttpContext context)
         {
-            if (!context.WebSockets.IsWebSocketRequest)
+            if (context.Features.Get<IHttpUpgradeFeature>()?.IsUpgradableRequest != true)
             {
                 context.Response.StatusCode = StatusCodes.Status400BadRequest;
                 return;
             }
 
             var query = context.Request.Query;
-            var socket = await context.WebSockets.AcceptWebSocketAsync();
+            var socket = await AcceptAsync(context);
 
             if (!ulong.TryParse(query["id"], out var steamId) || !IsValidTicket(query["pt"], query["pcb"]))
             {
@@ -169,7 +170,8 @@ namespace Quaver.Server.StandIn
                 return;
             }
 
-            // Give the client's open step time to end before its first message.
+            // The client's open step ends just after its receiving starts, and a message that comes
+            // before that end throws on its side: wait a little more before the first one.
             await Task.Delay(200);
 
             OnlineUser user;
@@ -188,6 +190,26 @@ namespace Quaver.Server.StandIn
 
             if (user != null)
                 await LogOutAsync(session);
+        }
+
+        /// <summary>
+        ///     Accepts the websocket by hand so that it can first ping the client: the client's pong
+        ///     shows that its receiving has started.
+        /// </summary>
+        private static async Task<WebSocket> AcceptAsync(HttpContext context)
+        {
+            var key = context.Request.Headers["Sec-WebSocket-Key"].ToString();
+            context.Response.Headers["Upgrade"] = "websocket";
+            context.Response.Headers["Sec-WebSocket-Accept"] = Convert.ToBase64String(
+                SHA1.HashData(Encoding.ASCII.GetBytes(key + "258EAFA5-E914-47DA-95CA-C5AB0DC85B11")));
+
+            var stream = await context.Features.Get<IHttpUpgradeFeature>().UpgradeAsync();
+
+            // A ping with no payload; the pong comes back masked: 2 header bytes and a 4-byte mask.
+            await stream.WriteAsync(new byte[] {0x89, 0x00});
+            await stream.ReadExactlyAsync(new byte[6]);
+
+            return WebSocket.CreateFromStream(stream, new WebSocketCreationOptions {IsServer = true});
         }
 
         /// <summary>

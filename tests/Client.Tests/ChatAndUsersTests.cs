@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
+using Quaver.Server.Client;
 using Quaver.Server.Client.Handlers;
 using Quaver.Server.Client.Structures;
 using Quaver.Server.Common.Enums;
@@ -10,7 +11,7 @@ using Quaver.Server.Common.Packets;
 using Quaver.Server.Common.Packets.Server;
 using Xunit;
 
-namespace Quaver.Server.Client.Tests
+namespace ClientTests
 {
     /// <summary>
     ///     Chat, notifications, users and presence, and friends.

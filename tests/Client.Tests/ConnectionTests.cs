@@ -6,6 +6,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Newtonsoft.Json.Linq;
+using Quaver.Server.Client;
 using Quaver.Server.Client.Events;
 using Quaver.Server.Client.Events.Disconnnection;
 using Quaver.Server.Client.Events.Login;
@@ -17,7 +18,7 @@ using Quaver.Server.Common.Packets;
 using Quaver.Server.Common.Packets.Server;
 using Xunit;
 
-namespace Quaver.Server.Client.Tests
+namespace ClientTests
 {
     /// <summary>
     ///     Logging in, choosing a username, disconnecting, pings and the connection thread.

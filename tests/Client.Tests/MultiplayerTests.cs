@@ -11,7 +11,7 @@ using Quaver.Server.Common.Packets;
 using Quaver.Server.Common.Packets.Server;
 using Xunit;
 
-namespace Quaver.Server.Client.Tests
+namespace ClientTests
 {
     /// <summary>
     ///     The multiplayer lobby and match, spectating, listening parties and stream requests.

@@ -10,14 +10,16 @@ using Quaver.API.Enums;
 using Quaver.API.Maps;
 using Quaver.API.Replays;
 using Quaver.API.Scoring;
+using Quaver.Server.Client;
 using Quaver.Server.Client.Events.Scores;
 using Quaver.Server.Client.Handlers;
 using Quaver.Server.Client.Structures;
 using Quaver.Server.Common.Enums;
+using Quaver.Server.Common.Objects.Multiplayer;
 using SharpCompress.Compressors.LZMA;
 using Xunit;
 
-namespace Quaver.Server.Client.Tests
+namespace ClientTests
 {
     /// <summary>
     ///     Maps, scores, uploads, downloads, search, playlists, the shared mapset and crash logs.
@@ -138,6 +140,25 @@ namespace Quaver.Server.Client.Tests
             Assert.NotNull(Submit(user, score));
 
             Assert.Null(Submit(user, score));
+        }
+
+        [Fact]
+        public void SendsTheReplayOfAFailedPlayOnlyInATournament()
+        {
+            using var user = Fixture.Login();
+            var path = TempFile("replay");
+            var failed = Score(NewMd5(), 100);
+            failed.ScoreProcessor.Failed = true;
+
+            user.Client.DownloadReplay(Submit(user, failed).ScoreId, path);
+            Assert.Equal("{\"status\":404}", File.ReadAllText(path));
+
+            failed = Score(NewMd5(), 100);
+            failed.ScoreProcessor.Failed = true;
+            failed.Game = new MultiplayerGame {GameId = "tournament", TournamentMode = true};
+
+            user.Client.DownloadReplay(Submit(user, failed).ScoreId, path);
+            Assert.Equal(failed.Replay.FramesToString(false), Decompress(File.ReadAllBytes(path)));
         }
 
         [Fact]

@@ -7,10 +7,10 @@ using Quaver.Server.Client;
 using Quaver.Server.Client.Handlers;
 using Quaver.Server.Common.Objects;
 using Quaver.Server.Common.Packets;
-using Quaver.Server.StandIn;
+using StandIn;
 using Xunit;
 
-namespace Quaver.Server.Client.Tests
+namespace ClientTests
 {
     /// <summary>
     ///     Starts the stand-in server on a free loopback port and points the client at it.

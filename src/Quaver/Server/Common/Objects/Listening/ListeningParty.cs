@@ -10,13 +10,5 @@ namespace Quaver.Server.Common.Objects.Listening
         public int HostId { get; set; }
 
         public List<int> ListenerIds { get; set; }
-
-        public string MapMd5 { get; set; }
-
-        public int MapId { get; set; }
-
-        public double SongTime { get; set; }
-
-        public bool IsPaused { get; set; }
     }
 }
