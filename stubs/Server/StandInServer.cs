@@ -101,7 +101,12 @@ namespace StandIn
         /// <summary>
         ///     Sends a packet to a connected user; false when they are not connected.
         /// </summary>
-        public bool Send(int userId, Packet packet)
+        public bool Send(int userId, Packet packet) => Send(userId, packet.ToString());
+
+        /// <summary>
+        ///     Sends any text as one message to a connected user; false when they are not connected.
+        /// </summary>
+        public bool Send(int userId, string text)
         {
             Session session;
 
@@ -111,7 +116,7 @@ namespace StandIn
             if (session == null)
                 return false;
 
-            SendAsync(session.Socket, session.SendLock, packet).Wait();
+            SendAsync(session, text).Wait();
             return true;
         }
 
@@ -182,7 +187,7 @@ namespace StandIn
             var session = new Session {User = user, Socket = socket, Context = context};
 
             if (user == null)
-                await SendAsync(socket, session.SendLock, new Packet(PacketId.ChooseUsername));
+                await SendAsync(session, new Packet(PacketId.ChooseUsername));
             else
                 await LogInAsync(session);
 
@@ -377,16 +382,16 @@ namespace StandIn
                 });
         }
 
-        private static Task SendAsync(Session session, Packet packet) => SendAsync(session.Socket, session.SendLock, packet);
+        private static Task SendAsync(Session session, Packet packet) => SendAsync(session, packet.ToString());
 
-        private static async Task SendAsync(WebSocket socket, SemaphoreSlim sendLock, Packet packet)
+        private static async Task SendAsync(Session session, string text)
         {
-            await sendLock.WaitAsync();
+            await session.SendLock.WaitAsync();
 
             try
             {
-                if (socket.State == WebSocketState.Open)
-                    await socket.SendAsync(Encoding.UTF8.GetBytes(packet.ToString()), WebSocketMessageType.Text, true,
+                if (session.Socket.State == WebSocketState.Open)
+                    await session.Socket.SendAsync(Encoding.UTF8.GetBytes(text), WebSocketMessageType.Text, true,
                         CancellationToken.None);
             }
             catch (WebSocketException)
@@ -395,7 +400,7 @@ namespace StandIn
             }
             finally
             {
-                sendLock.Release();
+                session.SendLock.Release();
             }
         }
     }

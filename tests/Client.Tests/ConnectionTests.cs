@@ -132,6 +132,7 @@ namespace ClientTests
             using var user = Fixture.Login();
             var changed = false;
             user.Client.OnChangedModifiers += (o, e) => changed = true;
+            Fixture.Server.Send(user.Self.Id, "{not json");
             Fixture.Server.Send(user.Self.Id, new ServerPacketGameChangeModifiers {Modifiers = "many"});
             Fixture.Server.Send(user.Self.Id, new Packet((PacketId) 250));
 
