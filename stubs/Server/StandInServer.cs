@@ -35,7 +35,7 @@ namespace StandIn
         /// <summary>
         ///     The country given to every user: this stand-in has no way to tell.
         /// </summary>
-        public const string DefaultCountry = "US";
+        private const string DefaultCountry = "US";
 
         private WebApplication App { get; set; }
 
