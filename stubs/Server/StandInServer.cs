@@ -60,6 +60,8 @@ namespace StandIn
 
         private readonly Dictionary<int, List<int>> Friends = new Dictionary<int, List<int>>();
 
+        private readonly Dictionary<ulong, string> SteamNames = new Dictionary<ulong, string>();
+
         private readonly List<ChatMessage> Messages = new List<ChatMessage>();
 
         private int LastId;
@@ -149,6 +151,15 @@ namespace StandIn
         }
 
         /// <summary>
+        ///     The Steam name ("u") that the steam id last connected with; null when none.
+        /// </summary>
+        public string SteamNameOf(ulong steamId)
+        {
+            lock (StateLock)
+                return SteamNames.TryGetValue(steamId, out var name) ? name : null;
+        }
+
+        /// <summary>
         ///     Cuts a user's connection without a close handshake.
         /// </summary>
         public void Drop(int userId)
@@ -182,7 +193,10 @@ namespace StandIn
             OnlineUser user;
 
             lock (StateLock)
+            {
+                SteamNames[steamId] = query["u"];
                 UsersBySteamId.TryGetValue(steamId, out user);
+            }
 
             var session = new Session {User = user, Socket = socket, Context = context};
 

@@ -43,10 +43,11 @@ namespace ClientTests
             Assert.Null(client.GetChannelMessageHistory(new ChatChannel {Name = "#lobby"}));
 
             var login = ServerFixture.Next<LoginReplyEventArgs>(h => client.OnLoginSuccess += h,
-                () => client.Connect(first.SteamId, "Steam", false));
+                () => client.Connect(first.SteamId, "Tom & Jerry", false));
 
             Assert.Equal(name, login.Self.OnlineUser.Username);
             Assert.Equal(first.SteamId, login.Self.OnlineUser.SteamId);
+            Assert.Equal("Tom & Jerry", Fixture.Server.SteamNameOf(first.SteamId));
             SpinWait.SpinUntil(() => statuses.Count == 2, 5000);
             Assert.Equal(new[] {ConnectionStatus.Connecting, ConnectionStatus.Connected}, statuses);
             Assert.NotNull(client.GetChannelMessageHistory(new ChatChannel {Name = "#lobby"}));

@@ -575,7 +575,7 @@ namespace Quaver.Server.Client
                 // with dashes: bytes 0x0A,0xFF become "0A-FF", so pt is always 1024 * 3 - 1 = 3071
                 // characters long. pcb tells the server how many of those leading bytes are the
                 // real ticket.
-                var endpoint = $"{SERVER_ENDPOINT}?id={steamId}&u=test&pt={BitConverter.ToString(authTicket)}&pcb={authTicketSize}" + "&c=" + ClientHelper.Get();
+                var endpoint = $"{SERVER_ENDPOINT}?id={steamId}&u={WebUtility.UrlEncode(steamName)}&pt={BitConverter.ToString(authTicket)}&pcb={authTicketSize}" + "&c=" + ClientHelper.Get();
 
                 endpoint += "&t=" + "<server-test-token>";
 
