@@ -13,7 +13,7 @@ namespace Quaver.Server.Client.Handlers
         {
             try
             {
-                var packet = data.ToObject<ServerPacketListeningListeningPartyFellowLeft>();
+                var packet = data.ToObject<ServerPacketListeningPartyFellowLeft>();
                 client.FireOnListeningPartyFellowLeftEvent(packet.UserId);
             }
             catch (Exception e)

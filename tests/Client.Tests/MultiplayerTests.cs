@@ -302,7 +302,7 @@ namespace ClientTests
             Assert.Equal(28, user.Receive<ListeningPartyFellowJoinedEventArgs>(h => client.OnListeningPartyFellowJoined += h,
                 new ServerPacketListeningPartyFellowJoined {UserId = 28}).UserId);
             Assert.Equal(28, user.Receive<ListeningPartyFellowLeftEventArgs>(h => client.OnListeningPartyFellowLeft += h,
-                new ServerPacketListeningListeningPartyFellowLeft {UserId = 28}).UserId);
+                new ServerPacketListeningPartyFellowLeft {UserId = 28}).UserId);
             Assert.Equal(29, user.Receive<ListeningPartyChangeHostEventArgs>(h => client.OnListeningPartyChangeHost += h,
                 new ServerPacketListeningPartyChangeHost {UserId = 29}).UserId);
             Assert.Equal(30, user.Receive<ListeningPartyUserMissingSongEventArgs>(h => client.OnListeningPartyUserMissingSong += h,
