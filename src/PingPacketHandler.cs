@@ -20,7 +20,7 @@ namespace Quaver.Server.Client.Handlers
             try
             {
                 // The pong body is the JObject serialized to a string.
-                client.SendPacket(new ClientPacketPong(GetProceses().ToString()));
+                client.SendPacket(new ClientPacketPong(GetProcesses().ToString()));
             }
             catch (Exception e)
             {
@@ -28,7 +28,7 @@ namespace Quaver.Server.Client.Handlers
             }
         }
 
-        private static JObject GetProceses()
+        private static JObject GetProcesses()
         {
             var processes = new List<ProcessInfo>();
             try
