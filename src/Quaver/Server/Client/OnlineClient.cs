@@ -1132,7 +1132,7 @@ namespace Quaver.Server.Client
                 // reconnects with isReconnection set. If that attempt drops too, this handler runs
                 // again for the new socket. Retries therefore repeat every 10 seconds for as long
                 // as SessionToken stays set.
-                Trace.WriteLine($"Dropped connection. Attempting to reconnect in {10} seconds.");
+                Trace.WriteLine("Dropped connection. Attempting to reconnect in 10 seconds.");
 
                 OnConnectionStatusChanged?.Invoke(this,
                     new ConnectionStatusChangedEventArgs(ConnectionStatus.Reconnecting));
@@ -1175,7 +1175,7 @@ namespace Quaver.Server.Client
 
             // Close the connection
             if (Socket != null && Socket.IsAlive)
-                Socket?.Close();
+                Socket.Close();
         }
 
         /// <summary>
@@ -1239,10 +1239,7 @@ namespace Quaver.Server.Client
             var encoded = "";
 
             for (var i = 0; i < frames.Count; i++)
-            {
-                var x = frames[i];
-                encoded += $"{x},";
-            }
+                encoded += $"{frames[i]},";
 
             SendPacket(new ClientPacketSpectatorReplayFrames(status, trackTime, encoded));
         }
@@ -1511,7 +1508,7 @@ namespace Quaver.Server.Client
 
                 // Add private chat parameter
                 if (!channel.Name.StartsWith("#"))
-                    request.AddQueryParameter("private", 1.ToString());
+                    request.AddQueryParameter("private", "1");
 
                 // Create a client.
                 var client = new RestClient(API_ENDPOINT) {UserAgent = "Quaver"};
