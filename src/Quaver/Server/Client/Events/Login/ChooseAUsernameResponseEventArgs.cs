@@ -4,7 +4,7 @@ namespace Quaver.Server.Client.Events.Login
 {
     /// <inheritdoc />
     /// <summary>
-    /// Event Arguments for <see cref="M:OnlineClient.FireOnChooseAUsernameResponseEvent(System.Int32,System.String)" />
+    /// Event Arguments for <see cref="OnlineClient.OnChooseUsernameResponse" />
     /// </summary>
     public class ChooseAUsernameResponseEventArgs : EventArgs
     {
